@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Coin : MonoBehaviour
+{
+    public int coinflag;
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        Player play = other.GetComponentInParent<Player>();
+        if (play != null && coinflag<=0)
+        {
+            play.coins += 1;
+            Destroy(gameObject);
+            play.CoinsCount();
+        }
+
+        if (play != null && coinflag>=0)
+        {
+            float jumpStrength = 5f;
+
+            Rigidbody2D body = GetComponent<Rigidbody2D>();
+
+            Vector2 velocity = body.velocity;
+            float gravity = body.gravityScale;
+            gravity = 1;
+            velocity.y = jumpStrength;
+            body.velocity = velocity;
+            body.gravityScale = gravity;
+
+        }
+    }
+    private void OnTriggerExit2D(Collider2D other)
+    {
+        coinflag -= 1;
+    }
+}
