@@ -148,12 +148,12 @@ public class LevelTests
     {
         Rigidbody2D body = Level.Find<Rigidbody2D>("Pika");
         Level.Press(KeyCode.LeftArrow);
-        Assert.Equal(20, body.velocity.x);
-        Level.Press(KeyCode.RightArrow);
         Assert.Equal(-20, body.velocity.x);
+        Level.Press(KeyCode.RightArrow);
+        Assert.Equal(20, body.velocity.x);
         PlayerLoop.Frame(0.5f);
         Assert.Equal(0, body.velocity.x);
-        Level.Send("Pika", "OnMouseDown");
+        Level.Step("Pika", "OnMouseDown");
         Assert.Equal((-20f, 1f), (body.velocity.x, body.gravityScale));
     }
 

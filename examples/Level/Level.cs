@@ -173,8 +173,7 @@ public static class Level
         Press(KeyCode.LeftArrow, "Pika");
         Press(KeyCode.RightArrow, "Pika");
         Axes(0, 0, "Pika");
-        Send("Pika", "OnMouseDown");
-        Show("Pika OnMouseDown", "Pika");
+        Step("Pika", "OnMouseDown", "Pika");
         foreach (string name in new[] { "Rock", "Rock", "Wood", "Wood" })
         {
             Step(name, "OnMouseDown", name == "Rock" ? "CatBody" : "PikaBody");

@@ -19,12 +19,13 @@ public class Pika : MonoBehaviour
 
     private void Update()
     {
-        GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+        if (Input.GetKeyUp(KeyCode.LeftArrow) || Input.GetKeyUp(KeyCode.RightArrow))
+            GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 
         if (Input.GetKey(KeyCode.LeftArrow))
-            GetComponent<Rigidbody2D>().velocity = Vector2.right * speed;
+            GetComponent<Rigidbody2D>().velocity = Vector2.left * speed;
 
         if (Input.GetKey(KeyCode.RightArrow))
-            GetComponent<Rigidbody2D>().velocity = Vector2.left * speed;
+            GetComponent<Rigidbody2D>().velocity = Vector2.right * speed;
     }
 }

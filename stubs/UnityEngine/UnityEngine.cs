@@ -220,19 +220,15 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, float> axes = new();
         static readonly HashSet<KeyCode> held = new();
-        static readonly HashSet<KeyCode> pressed = new();
+        static readonly HashSet<KeyCode> changed = new();
 
         public static void SetAxis(string axisName, float value) => axes[axisName] = value;
 
         public static void SetKey(KeyCode key, bool down)
         {
-            if (!down)
+            if (down ? held.Add(key) : held.Remove(key))
             {
-                held.Remove(key);
-            }
-            else if (held.Add(key))
-            {
-                pressed.Add(key);
+                changed.Add(key);
             }
         }
 
@@ -240,16 +236,18 @@ namespace UnityEngine
         {
             axes.Clear();
             held.Clear();
-            pressed.Clear();
+            changed.Clear();
         }
 
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
 
-        public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => changed.Contains(key) && GetKey(key);
 
-        internal static void EndFrame() => pressed.Clear();
+        public static bool GetKeyUp(KeyCode key) => changed.Contains(key) && !GetKey(key);
+
+        internal static void EndFrame() => changed.Clear();
     }
 }
 
