@@ -4,10 +4,10 @@ public class JumpStrengthDouble : MonoBehaviour {
     public float jumpFactor = 1.3f;
     private void OnTriggerEnter2D(Collider2D other)
     {
-        Player JSDP = other.GetComponentInParent<Player>();
-        if (JSDP != null)
+        Player play = other.GetComponentInParent<Player>();
+        if (play != null)
         {
-            JSDP.jumpStrength *= jumpFactor;
+            play.jumpStrength *= jumpFactor;
             Destroy(gameObject);
         }
     }
