@@ -10,11 +10,9 @@ public class CoinFly : MonoBehaviour {
             Rigidbody2D body = GetComponent<Rigidbody2D>();
 
             Vector2 velocity = body.velocity;
-            float gravity = body.gravityScale;
-            gravity = 1;
             velocity.y = jumpStrength;
             body.velocity = velocity;
-            body.gravityScale = gravity;
+            body.gravityScale = 1;
         }
     }
 }
